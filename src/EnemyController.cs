@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class EnemyController : MonoBehaviour
+{
+	public int life;
+
+	public void SetLife(int life)
+	{
+		this.life = life;
+	}
+}
