@@ -23,8 +23,8 @@ public class SidewaysMovement : MonoBehaviour
 	{
 		// Lateral speed changes by at most Time.deltaTime per step, so sideways moves ramp up and
 		// down.
-		float xPos = Mathf.MoveTowards(rb.velocity.x, target, Time.deltaTime);
-		rb.velocity = new Vector2(xPos, currentSpeed);
+		float xSpeed = Mathf.MoveTowards(rb.velocity.x, target, Time.deltaTime);
+		rb.velocity = new Vector2(xSpeed, currentSpeed);
 		// Clamping after setting velocity keeps the body inside the bounds even when the velocity
 		// pushes outward.
 		rb.position = new Vector2
