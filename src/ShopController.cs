@@ -95,10 +95,8 @@ public class ShopController : MonoBehaviour
 		// leave zero coins.
 		if (money >= price)
 		{
-			int budget = money - price;
-			int gunpowder = ammo + quantity;
-			PlayerPrefs.SetInt("TotalCoins", budget);
-			PlayerPrefs.SetInt("TotalAmmo", gunpowder);
+			PlayerPrefs.SetInt("TotalCoins", money - price);
+			PlayerPrefs.SetInt("TotalAmmo", ammo + quantity);
 			messageText.text = "¡Purchase completed!";
 			messageText.gameObject.SetActive(true);
 			okButton.gameObject.SetActive(true);
